@@ -119,6 +119,7 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.TopLeft);
+        BannerAdEventsOnEanble();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
@@ -135,6 +136,7 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.TopRight);
+        BannerAdEventsOnEanble();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
@@ -151,6 +153,7 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
+        BannerAdEventsOnEanble();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
@@ -167,6 +170,7 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.BottomLeft);
+        BannerAdEventsOnEanble();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
@@ -183,6 +187,7 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.BottomRight);
+        BannerAdEventsOnEanble();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
@@ -199,6 +204,7 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
+        BannerAdEventsOnEanble();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
@@ -294,7 +300,7 @@ public class AdmobScript : MonoBehaviour
 
     public void BannerViewHandleOnAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
-        MonoBehaviour.print("Interstitial Failed to load: " + args.Message);
+        MonoBehaviour.print("Banner Failed to load: " + args.Message);
 
     }
 
@@ -364,7 +370,7 @@ public class AdmobScript : MonoBehaviour
 
     public void HandleRewardBasedVideoLoaded(object sender, EventArgs args)
     {
-        MonoBehaviour.print(this.GetType().ToString()+" HandleRewardBasedVideoFailedToLoad() Was Fires");
+        MonoBehaviour.print(this.GetType().ToString()+" HandleRewardBasedVideoLoaded() Was Fires");
         
     }
 
