@@ -75,11 +75,8 @@ namespace UnityEngine
 		readonly List<MonoBehaviour> components = new List<MonoBehaviour>();
 		bool active = true;
 
-		public string name;
-
 		public GameObject(string name)
 		{
-			this.name = name;
 		}
 
 		public T AddComponent<T>() where T : MonoBehaviour, new()
