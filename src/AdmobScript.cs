@@ -221,6 +221,8 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
 
+        if (intertstitialAd != null)
+            intertstitialAd.Destroy();
         // Initialize an InterstitialAd.
         intertstitialAd = new InterstitialAd(adUnitId);
         InterstitalAdEventsOnEanble();
@@ -251,6 +253,8 @@ public class AdmobScript : MonoBehaviour
             HideBannerView();
         }
         if (isbannerLoaded == false) {
+            if (bannerView != null)
+                bannerView.Destroy();
             if (e == AdPosition.Top)
                 RequestBannerAdTC();
             if (e == AdPosition.TopLeft)

@@ -130,6 +130,12 @@ namespace GoogleMobileAds.Api
 		{
 			ShowFullScreen("Interstitial", () => { });
 		}
+
+		public void Destroy()
+		{
+			loaded = false;
+			Console.WriteLine("Interstitial " + adUnitId + " destroyed");
+		}
 	}
 
 	public class RewardBasedVideoAd : Ad

@@ -69,9 +69,9 @@ public class AdsTests
 		admob.ShowBanner(AdPosition.Top);
 		Assert.Equal(new[] {
 			"AdmobScriptBannerViewHandleOnAdLoaded() was fired", "Banner b shown at Top",
-			"Banner b hidden at Top",
+			"Banner b hidden at Top", "Banner b destroyed at Top",
 			"AdmobScriptBannerViewHandleOnAdLoaded() was fired", "Banner b shown at BottomRight",
-			"Banner b hidden at BottomRight",
+			"Banner b hidden at BottomRight", "Banner b destroyed at BottomRight",
 			"Banner Failed to load: no ad unit id was given" }, Lines.Where(l => l.Contains("Banner")));
 	}
 
