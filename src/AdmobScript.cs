@@ -18,7 +18,7 @@ public class AdmobScript : MonoBehaviour
 
     public static AdmobScript instance;
     private BannerView bannerView;
-    private InterstitialAd intertstitialAd;
+    private InterstitialAd interstitialAd;
     private RewardBasedVideoAd rewardBasedVideo;
     bool isbannerLoaded;
     bool rewardBasedEventHandlersSet;
@@ -42,15 +42,15 @@ public class AdmobScript : MonoBehaviour
 	}
     void InterstitalAdEventsOnEanble() {
         // Called when an ad request has successfully loaded.
-        intertstitialAd.OnAdLoaded += IntertstitialAdHandleOnAdLoaded;
+        interstitialAd.OnAdLoaded += IntertstitialAdHandleOnAdLoaded;
         // Called when an ad request failed to load.
-        intertstitialAd.OnAdFailedToLoad += IntertstitialAdHandleOnAdFailedToLoad;
+        interstitialAd.OnAdFailedToLoad += IntertstitialAdHandleOnAdFailedToLoad;
         // Called when an ad is shown.
-        intertstitialAd.OnAdOpening += IntertstitialAdHandleOnAdOpened;
+        interstitialAd.OnAdOpening += IntertstitialAdHandleOnAdOpened;
         // Called when the user returned from the app after an ad click.
-        intertstitialAd.OnAdClosed += IntertstitialAdHandleOnAdClosed;
+        interstitialAd.OnAdClosed += IntertstitialAdHandleOnAdClosed;
         // Called when the ad click caused the user to leave the application.
-        intertstitialAd.OnAdLeavingApplication += IntertstitialAdHandleOnAdLeavingApplication;
+        interstitialAd.OnAdLeavingApplication += IntertstitialAdHandleOnAdLeavingApplication;
     }
     void AdmobVideoAdEvents() {
         if (!rewardBasedEventHandlersSet)
@@ -99,15 +99,15 @@ public class AdmobScript : MonoBehaviour
             bannerView.OnAdLeavingApplication -= BannerViewHandleOnAdLeavingApplication;
         }
 
-        intertstitialAd.OnAdLoaded -= IntertstitialAdHandleOnAdLoaded;
+        interstitialAd.OnAdLoaded -= IntertstitialAdHandleOnAdLoaded;
         // Called when an ad request failed to load.
-        intertstitialAd.OnAdFailedToLoad -= IntertstitialAdHandleOnAdFailedToLoad;
+        interstitialAd.OnAdFailedToLoad -= IntertstitialAdHandleOnAdFailedToLoad;
         // Called when an ad is shown.
-        intertstitialAd.OnAdOpening -= IntertstitialAdHandleOnAdOpened;
+        interstitialAd.OnAdOpening -= IntertstitialAdHandleOnAdOpened;
         // Called when the user returned from the app after an ad click.
-        intertstitialAd.OnAdClosed -= IntertstitialAdHandleOnAdClosed;
+        interstitialAd.OnAdClosed -= IntertstitialAdHandleOnAdClosed;
         // Called when the ad click caused the user to leave the application.
-        intertstitialAd.OnAdLeavingApplication -= IntertstitialAdHandleOnAdLeavingApplication;
+        interstitialAd.OnAdLeavingApplication -= IntertstitialAdHandleOnAdLeavingApplication;
     }
 	public void RequestBannerAdTL()
 	{
@@ -221,14 +221,14 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
 
-        if (intertstitialAd != null)
-            intertstitialAd.Destroy();
+        if (interstitialAd != null)
+            interstitialAd.Destroy();
         // Initialize an InterstitialAd.
-        intertstitialAd = new InterstitialAd(adUnitId);
+        interstitialAd = new InterstitialAd(adUnitId);
         InterstitalAdEventsOnEanble();
         AdRequest request = new AdRequest.Builder().Build();
-        // Load the intertstitalAd with the request.
-        intertstitialAd.LoadAd(request);
+        // Load the interstitialAd with the request.
+        interstitialAd.LoadAd(request);
 	}
 	public void RequestRewaredVideo()
 	{
@@ -279,9 +279,9 @@ public class AdmobScript : MonoBehaviour
     }
     public void ShowInterstital()
     {
-        if (intertstitialAd.IsLoaded())
+        if (interstitialAd.IsLoaded())
         {
-            intertstitialAd.Show();
+            interstitialAd.Show();
         }
     }
     public void ShowVideo()
