@@ -40,7 +40,7 @@ public class AdmobScript : MonoBehaviour
 	{
 		RequestIntestitial ();
 	}
-    void InterstitalAdEventsOnEanble() {
+    void SubscribeInterstitialAdEvents() {
         // Called when an ad request has successfully loaded.
         interstitialAd.OnAdLoaded += IntertstitialAdHandleOnAdLoaded;
         // Called when an ad request failed to load.
@@ -72,7 +72,7 @@ public class AdmobScript : MonoBehaviour
             rewardBasedEventHandlersSet = true;
         }
     }
-    void BannerAdEventsOnEanble() {
+    void SubscribeBannerAdEvents() {
         // Called when an ad request has successfully loaded.
         bannerView.OnAdLoaded += BannerViewHandleOnAdLoaded;
         // Called when an ad request failed to load.
@@ -119,7 +119,7 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.TopLeft);
-        BannerAdEventsOnEanble();
+        SubscribeBannerAdEvents();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
@@ -136,7 +136,7 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.TopRight);
-        BannerAdEventsOnEanble();
+        SubscribeBannerAdEvents();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
@@ -153,7 +153,7 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
-        BannerAdEventsOnEanble();
+        SubscribeBannerAdEvents();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
@@ -170,7 +170,7 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.BottomLeft);
-        BannerAdEventsOnEanble();
+        SubscribeBannerAdEvents();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
@@ -187,7 +187,7 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.BottomRight);
-        BannerAdEventsOnEanble();
+        SubscribeBannerAdEvents();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
@@ -204,7 +204,7 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "unexpected_platform";
 		#endif
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
-        BannerAdEventsOnEanble();
+        SubscribeBannerAdEvents();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
@@ -225,7 +225,7 @@ public class AdmobScript : MonoBehaviour
             interstitialAd.Destroy();
         // Initialize an InterstitialAd.
         interstitialAd = new InterstitialAd(adUnitId);
-        InterstitalAdEventsOnEanble();
+        SubscribeInterstitialAdEvents();
         AdRequest request = new AdRequest.Builder().Build();
         // Load the interstitialAd with the request.
         interstitialAd.LoadAd(request);
