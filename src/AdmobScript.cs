@@ -324,7 +324,7 @@ public class AdmobScript : MonoBehaviour
         MonoBehaviour.print(this.GetType().ToString() + "BannerViewHandleOnAdLeavingApplication() was fired");
 
     }
-    #region IntertstitalAdHendeler
+    #region InterstitialAdHandlers
     public void IntertstitialAdHandleOnAdLoaded(object sender, EventArgs args)
     {
 		MonoBehaviour.print(this.GetType().ToString()+"IntertstitialAdHandleOnAdLoaded() was fired");
@@ -357,7 +357,7 @@ public class AdmobScript : MonoBehaviour
     }
     #endregion
 
-    #region RewardVideoAdd Methods()
+    #region RewardedVideoAdHandlers
     public void HandleRewardBasedVideoAd(object sender, GoogleMobileAds.Api.Reward args)
     {
         string type = args.Type;
