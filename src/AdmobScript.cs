@@ -358,15 +358,13 @@ public class AdmobScript : MonoBehaviour
     #endregion
 
     #region RewardedVideoAdHandlers
-    public void HandleRewardBasedVideoAd(object sender, GoogleMobileAds.Api.Reward args)
+    public void HandleRewardBasedVideoAd(object sender, Reward args)
     {
-        string type = args.Type;
-        double amount = args.Amount;
-        MonoBehaviour.print("User rewarded with: " + amount.ToString() + " " + type);
+        MonoBehaviour.print("User rewarded with: " + args.Amount.ToString() + " " + args.Type);
     }
    
 
-    public void HandleRewardBasedVideoFailedToLoad(object sender, System.EventArgs args)
+    public void HandleRewardBasedVideoFailedToLoad(object sender, EventArgs args)
     {
        
         MonoBehaviour.print(this.GetType().ToString()+" Was Fires");
