@@ -248,24 +248,24 @@ public class AdmobScript : MonoBehaviour
         AdmobVideoAdEvents();
 
     }
-    public void ShowBanner(AdPosition e) {
+    public void ShowBanner(AdPosition position) {
         if (isbannerLoaded) {
             HideBannerView();
         }
         if (isbannerLoaded == false) {
             if (bannerView != null)
                 bannerView.Destroy();
-            if (e == AdPosition.Top)
+            if (position == AdPosition.Top)
                 RequestBannerAdTC();
-            if (e == AdPosition.TopLeft)
+            if (position == AdPosition.TopLeft)
                 RequestBannerAdTL();
-            if (e == AdPosition.TopRight)
+            if (position == AdPosition.TopRight)
                 RequestBannerAdTR();
-            if(e == AdPosition.Bottom)
+            if(position == AdPosition.Bottom)
                 RequestBannerAdBC();
-            if (e == AdPosition.BottomLeft)
+            if (position == AdPosition.BottomLeft)
                 RequestBannerAdBL();
-            if (e == AdPosition.BottomRight)
+            if (position == AdPosition.BottomRight)
                 RequestBannerAdBR();
 
         }
